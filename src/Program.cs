@@ -73,7 +73,7 @@ namespace Arena
         {
             Console.CursorVisible = false;
             // The 120x30 window fits the frame in columns 3..116 and rows 1..28.
-            Console.SetWindowSize(120, 30);
+            if (OperatingSystem.IsWindows()) Console.SetWindowSize(120, 30);
             player = new PC();
             BasicFunctions.DrawMenus();
             BasicFunctions.ClearChoices();
