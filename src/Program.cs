@@ -83,7 +83,7 @@ namespace Arena
             {
                 player.gridx = BasicFunctions.MyRandom(0, 5);
                 player.gridy = BasicFunctions.MyRandom(0, 5);
-                Map map1 = new Map(5, 5, 1);
+                Map map1 = new Map(6, 6, 1);
                 // Moves on the map until Descend is set, then a new map is built.
                 while (!Descend) { map1.MapMove(player); }
                 Descend = false;
