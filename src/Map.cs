@@ -34,9 +34,8 @@ namespace Arena
                     int rand = BasicFunctions.MyRandom(0, enemies.list.Count - 1);
                     Program.enemy = enemies.list[rand];
                     Program.Battle(player, Program.enemy);
-                    // Removal happens after the battle, so the same enemy object stays in
-                    // Program.enemy during the fight.
-                    enemies.list.Remove(Program.enemy);
+                    // Removed by its index, as Battle clears Program.enemy when it ends.
+                    enemies.list.RemoveAt(rand);
                 }
                 else
                 {
@@ -74,7 +73,7 @@ namespace Arena
                     int rand = BasicFunctions.MyRandom(0, elites.list.Count - 1);
                     Program.enemy = elites.list[rand];
                     Program.Battle(player, Program.enemy);
-                    elites.list.Remove(Program.enemy);
+                    elites.list.RemoveAt(rand);
                 }
                 else
                 {

@@ -177,8 +177,10 @@ namespace Arena
             DebugMoarItems();
             Fireball fireball1 = new Fireball();
             Heal heal1 = new Heal();
+            DivineBoon boon1 = new DivineBoon();
             KnownSpells.Add(fireball1);//all kown spells are known by deafault
             KnownSpells.Add(heal1);
+            KnownSpells.Add(boon1);
             // starting with 5 gold per point in luck
             Money = 5 * Atributes[5];
         }
@@ -232,7 +234,7 @@ namespace Arena
                     else turntaken = !KnownSpells[look].Effect(player, enemy);
                     break;
                 case 4:
-                    enemy.PrintCharacter();
+                    enemy.PrintNPC();
                     break;
             }
             return !turntaken;

@@ -18,9 +18,9 @@ namespace Arena
         {
             Program.enemy = enemy;
             Console.Clear();
+            battlefield = new Battlefield(25);
             BasicFunctions.DrawMenus();
             BasicFunctions.WriteDescription("Batle start", ConsoleColor.Yellow);
-            battlefield = new Battlefield(25);
             Random rng = new Random();
             Character current = player;
             while(player.Health > 0 && enemy.Health > 0)
