@@ -676,7 +676,7 @@ namespace Arena
             BasicFunctions.ClearChoices();
             // WieldedArmor is indexed by slot from 0 to 3 and holds an index into Armor.armors.
             BasicFunctions.WriteDescription("You are using this armor: " + Armor.armors[player.WieldedArmor[type]].name, ConsoleColor.Yellow);
-            int selectedequip = BasicFunctions.Choose(equipstr, ArmorsOfAType.Count);
+            int selectedequip = BasicFunctions.Choose(equipstr, ArmorsOfAType.Count)-1;
             BasicFunctions.ClearChoices();
             switch (BasicFunctions.Choose("   Examine\n   Equip\n   Cancel",3))
             {
@@ -694,7 +694,6 @@ namespace Arena
                         Console.ReadKey();
                         EquipArmor(player, type);
                     }
-                    EquipArmor(player, type);
                     break;
                 case 2:
                     //equip
