@@ -183,6 +183,7 @@ namespace Arena
                             //buy
                             if(player.Money>price)
                             {
+                                player.Money -= price;
                                 BasicFunctions.WriteDescription("\"Plezser duuing biznis wif juu\"\nWith these words his shop, items and himself disappear", ConsoleColor.Gray);
                             }
                             else
@@ -219,6 +220,7 @@ namespace Arena
                             //buy
                             if (player.Money > armcost)
                             {
+                                player.Money -= armcost;
                                 BasicFunctions.WriteDescription("\"Plezser duuing biznis wif juu\"\nWith these words his shop, items and himself disappear", ConsoleColor.Gray);
                             }
                             else
@@ -250,6 +252,7 @@ namespace Arena
                             //buy
                             if (player.Money > armcost)
                             {
+                                player.Money -= armcost;
                                 BasicFunctions.WriteDescription("\"Plezser duuing biznis wif juu\"\nWith these words his shop, items and himself disappear", ConsoleColor.Gray);
                             }
                             else
@@ -279,6 +282,7 @@ namespace Arena
                             //buy
                             if (player.Money > armcost)
                             {
+                                player.Money -= armcost;
                                 BasicFunctions.WriteDescription("\"Plezser duuing biznis wif juu\"\nWith these words his shop, items and himself disappear", ConsoleColor.Gray);
                             }
                             else
@@ -308,6 +312,7 @@ namespace Arena
                             //buy
                             if (player.Money > armcost)
                             {
+                                player.Money -= armcost;
                                 BasicFunctions.WriteDescription("\"Plezser duuing biznis wif juu\"\nWith these words his shop, items and himself disappear", ConsoleColor.Gray);
                             }
                             else
