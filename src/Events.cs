@@ -482,8 +482,8 @@ namespace Arena
                     break;
 
             }
-            Program.Respite(player);
-            // Descend is set after Respite on every branch, whatever the battle outcome.
+            // Only a player who won the battle gets the respite; Descend is set on every branch.
+            if (player.Health > 0) Program.Respite(player);
             Program.Descend = true;
         }
     }

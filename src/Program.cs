@@ -35,6 +35,13 @@ namespace Arena
                 }
             }//swap between the actors
             BasicFunctions.WriteDescription("Batle end", ConsoleColor.Yellow);
+            // A beaten player gets no rewards and no respite, and Main ends the game.
+            if (player.Health <= 0)
+            {
+                BasicFunctions.WriteDescription("You have been defeated", ConsoleColor.Red);
+                Console.ReadKey();
+                return;
+            }
             player.XP += enemy.XPtoGive;
             player.Money += enemy.Gold;
             BasicFunctions.WriteDescription("You have gained " + enemy.XPtoGive + " experience",ConsoleColor.Gray);
@@ -79,13 +86,14 @@ namespace Arena
             BasicFunctions.ClearChoices();
             BasicFunctions.ClearDescription();
             BasicFunctions.ClearHUD();
-            while (true)
+            while (player.Health > 0)
             {
                 player.gridx = BasicFunctions.MyRandom(0, 5);
                 player.gridy = BasicFunctions.MyRandom(0, 5);
                 Map map1 = new Map(6, 6, 1);
-                // Moves on the map until Descend is set, then a new map is built.
-                while (!Descend) { map1.MapMove(player); }
+                // Moves on the map until Descend is set, then a new map is built; a defeat ends
+                // the game.
+                while (!Descend && player.Health > 0) { map1.MapMove(player); }
                 Descend = false;
             }
         }

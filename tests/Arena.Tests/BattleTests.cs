@@ -31,6 +31,16 @@ namespace Arena.Tests
             Assert.Contains("Distance: 25", screen);
             Assert.Contains(foe.name, screen);
             Assert.Contains("You have gained " + foe.XPtoGive + " experience", screen);
+
+            // A beaten player gets no rewards and no respite.
+            player.Health = 1;
+            Goblin goblin = new Goblin();
+            goblin.atributes[1] = 25;
+            Keys(Down, Enter, Down, Enter, Enter);
+            Program.Battle(player, goblin);
+            Assert.Equal((foe.XPtoGive, 25 + foe.Gold), (player.XP, player.Money));
+            Assert.Contains("You have been defeated", Output());
+            Assert.DoesNotContain("The cavern is now empty", Output().Substring(screen.Length));
         }
 
         [Fact]
