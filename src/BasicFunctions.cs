@@ -276,7 +276,7 @@ namespace Arena
                     // current line start.
                     if (((ToWrite.Length - lastLinebreak) > 68) && (!skip))
                     {//checks if we have enough chars to make it past line 0
-                        int lastSpecificSpace = 0;//the last found space
+                        int lastSpecificSpace = 68 + lastLinebreak;//the last found space, or the line's end if it has none
                         for (int c = lastLinebreak; c < (68 + lastLinebreak); c++)
                         {//checking where to break so as to not break words
                             // A newline inside the next 68 characters ends the line there, so no
@@ -294,13 +294,15 @@ namespace Arena
                         if (!skip)
                         {
                             // Copies up to the last space; i ends on that space, and setting
-                            // lastLinebreak past it drops the space.
+                            // lastLinebreak past it drops the space. A word longer than a line
+                            // is cut there and its next character starts the new line.
                             for (int o = lastLinebreak; o < lastSpecificSpace; o++)//writes all the chars until the last space
                             {
                                 lines[linecounter] += ToWrite[i];
                                 i++;
                             }
                             lines.Add("");
+                            if (ToWrite[i] != ' ') i--;
                             lastLinebreak = i + 1;
                             linecounter++;//changes the line
                         }
