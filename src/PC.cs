@@ -7,7 +7,7 @@ namespace Arena
     /// Attribute store whose setter keeps the player's derived stats in step: it takes off what the
     /// old values gave, stores the new value, then adds back what it now gives.
     /// </summary>
-    class Wellwellwell<Int>//telling C# ignore the fact there is no generics here
+    class PlayerAtributes
     {
         public int[] arr = new int[6];
         public int this[int i]
@@ -54,7 +54,7 @@ namespace Arena
         /// Indexes 0..5 are strength, perception, endurance, intellect, agility, luck, matching
         /// PrintAtributes.
         /// </summary>
-        public Wellwellwell<int> Atributes = new Wellwellwell<int>();//kinda forces you to use set atributes = wanted value
+        public PlayerAtributes Atributes = new PlayerAtributes();//kinda forces you to use set atributes = wanted value
         public int gridx = BasicFunctions.MyRandom(0, 4);
         public int gridy = BasicFunctions.MyRandom(0, 4);
         public PC()
