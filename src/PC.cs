@@ -191,18 +191,18 @@ namespace Arena
         /// </summary>
         public override bool TakeTurn(Battlefield battlefield, PC player, Enemies enemy)
         {
-            bool turntaken = true;
+            bool chooseAgain = true;
             switch (BasicFunctions.Choose("   Attack up-close\n   Move closer\n   Use magic\n   Observe enemy", 4))
             {
                 case 1:
                     if (battlefield.distance < 2)
                     {
                         BattleActions.AtackMelee(player, enemy);
-                        turntaken = false;
+                        chooseAgain = false;
                     }
                     else
                     {
-                        turntaken = true;
+                        chooseAgain = true;
                         BasicFunctions.WriteDescription("You are too far away", ConsoleColor.Red);
                     }
                     break;
@@ -210,13 +210,13 @@ namespace Arena
                     // Moving is refused only once distance is already negative.
                     if (battlefield.distance >= 0)
                     {
-                        turntaken = false;
+                        chooseAgain = false;
                         battlefield.distance -= player.Atributes[4];
                     }
                     else
                     {
                         BasicFunctions.WriteDescription("You are too close", ConsoleColor.Red);
-                        turntaken = true;
+                        chooseAgain = true;
                     }
                     break;
                 case 3:
@@ -229,15 +229,15 @@ namespace Arena
                     }
                     menu += "   Back\n";
                     // The extra last entry is Back, so index KnownSpells.Count means no spell.
-                    int look = BasicFunctions.Choose(menu, KnownSpells.Count + 1)-1;
-                    if (look == KnownSpells.Count) turntaken = true;
-                    else turntaken = !KnownSpells[look].Effect(player, enemy);
+                    int spell = BasicFunctions.Choose(menu, KnownSpells.Count + 1)-1;
+                    if (spell == KnownSpells.Count) chooseAgain = true;
+                    else chooseAgain = !KnownSpells[spell].Effect(player, enemy);
                     break;
                 case 4:
                     enemy.PrintNPC();
                     break;
             }
-            return !turntaken;
+            return !chooseAgain;
         }
 
         public override void TakeDamage(int damage)
@@ -245,7 +245,7 @@ namespace Arena
             Health -= damage;
             if (Program.enemy != null)
             {
-                BasicFunctions.HUD(this, Program.enemy); ;
+                BasicFunctions.HUD(this, Program.enemy);
             }
             else
             {
