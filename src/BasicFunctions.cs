@@ -339,25 +339,25 @@ namespace Arena
             BasicFunctions.ClearChoices();
             Console.ForegroundColor = ConsoleColor.Gray;
             int selected = 0;
-            string[] Vypi = new string[length];
-            int losy = 0;
+            string[] entries = new string[length];
+            int entry = 0;
             for (int i = 0; i < menu.Length; i++)
             {
                 if (menu[i] == '\n')
                 {
-                    losy++;
+                    entry++;
                 }
                 else
                 {
-                    // More '\n' than length - 1 would index past the array; a trailing '\n' needs
-                    // one spare slot.
-                    Vypi[losy] += menu[i];
+                    // Text after more than length - 1 '\n' would index past the array; a trailing
+                    // '\n' writes nothing.
+                    entries[entry] += menu[i];
                 }
             }
             for (int i = 0; i < length; i++)
             {
                 Console.SetCursorPosition(7, 3 + i);
-                Console.WriteLine(Vypi[i]);
+                Console.WriteLine(entries[i]);
             }
             do
             {
