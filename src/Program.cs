@@ -21,7 +21,6 @@ namespace Arena
             battlefield = new Battlefield(25);
             BasicFunctions.DrawMenus();
             BasicFunctions.WriteDescription("Batle start", ConsoleColor.Yellow);
-            Random rng = new Random();
             Character current = player;
             while(player.Health > 0 && enemy.Health > 0)
             {
