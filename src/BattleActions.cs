@@ -20,7 +20,7 @@ namespace Arena
             if (BasicFunctions.MyRandom(0, 100) <= ToHit)
             {
                 int dam = BasicFunctions.MyRandom(0, 10);
-                BasicFunctions.WriteDescription(string.Concat(atacked.name," was hit for ", (dam + atacker.AcessMeleeDMG() + Weapon.weapons[atacker.WieldedWeapon].damage) * (100 - atacked.DamageReductionFromArmor) / 100," damage"));
+                BasicFunctions.WriteDescription(atacked.name + " was hit for " + ((dam + atacker.AcessMeleeDMG() + Weapon.weapons[atacker.WieldedWeapon].damage) * (100 - atacked.DamageReductionFromArmor) / 100) + " damage");
                 // Damage reduction is a percentage, e.g. (2 + 5 + 5) * (100 - 40) / 100 = 7 after
                 // integer division.
                 atacked.TakeDamage((atacker.AcessMeleeDMG() + dam + Weapon.weapons[atacker.WieldedWeapon].damage) * (100 - atacked.DamageReductionFromArmor) / 100);
