@@ -29,7 +29,7 @@ namespace Arena
             atributes[2] = 1 + BasicFunctions.MyRandom(0, 2);
             atributes[3] = BasicFunctions.MyRandom(0, 3);
             atributes[4] = 4 + BasicFunctions.MyRandom(0, 3);
-            // Luck 0..10 only affects the bonus rolls in armor creation.
+            // Index 5 (0..10) only affects the bonus rolls in weapon and armor creation.
             atributes[5] = BasicFunctions.MyRandom(0, 10);
             Weapon.MakeWeapon(this, 5, "Shabby dagger", true);
             Armor.MakeArmor(this, 0, 2, "Ragged Hood", true);

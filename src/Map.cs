@@ -369,14 +369,14 @@ namespace Arena
             events = new EventsList(level);
             elites = new ElitesList(level);
             grid = new Room[sizex, sizey];
-            // Each block of 14 cells gets 5 enemy, 3 rest, 2 elite and 4 event rooms; a 7x6 grid
-            // gives 3 blocks, so 15, 9, 6 and 12 rooms.
+            // Each block of 14 cells gets 5 enemy, 3 rest, 2 elite and 4 event rooms; a 6x6 grid
+            // gives 2 blocks, so 10, 6, 4 and 8 rooms.
             int minNumRooms = (sizex * sizey) / 14;
             enemyrooms = 5 * minNumRooms;
             restrooms = 3 * minNumRooms;
             eliterooms = 2 * minNumRooms;
             eventrooms = 4 * minNumRooms;
-            // Leftover cells, here 42 - 42 = 0, are given random types below so every cell is
+            // Leftover cells, here 36 - 28 = 8, are given random types below so every cell is
             // counted once.
             int rooms = sizex * sizey - minNumRooms*14;
 
